@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Host {
-	public static int frame;
+	static int frame;
 
 	public static void Start() {
 		Application.Reset();
