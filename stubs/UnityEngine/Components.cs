@@ -69,9 +69,11 @@ namespace UnityEngine {
 			isGrounded = false;
 			foreach (GameObject o in Application.objects) {
 				Collider c = o.GetComponent<Collider>();
-				if (c == null || p.x < c.min.x || p.x > c.max.x || p.z < c.min.z || p.z > c.max.z) continue;
-				if (c.max.y <= feet + 0.3f && c.max.y >= p.y - 1) {
-					p.y = c.max.y + 1;
+				if (c == null) continue;
+				Vector3 min = c.min, max = c.max;
+				if (p.x < min.x || p.x > max.x || p.z < min.z || p.z > max.z) continue;
+				if (max.y <= feet + 0.3f && max.y >= p.y - 1) {
+					p.y = max.y + 1;
 					isGrounded = true;
 				}
 			}

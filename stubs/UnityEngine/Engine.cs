@@ -105,10 +105,11 @@ namespace UnityEngine {
 			foreach (GameObject o in Application.objects) {
 				Collider c = o.GetComponent<Collider>();
 				if (c == null || (layerMask & 1 << o.layer) == 0) continue;
+				Vector3 min = c.min, max = c.max;
 				float enter = float.NegativeInfinity, exit = float.PositiveInfinity;
 				int side = 0;
 				for (int i = 0; i < 3; i++) {
-					float a = (c.min[i] - ray.origin[i]) / ray.direction[i], b = (c.max[i] - ray.origin[i]) / ray.direction[i];
+					float a = (min[i] - ray.origin[i]) / ray.direction[i], b = (max[i] - ray.origin[i]) / ray.direction[i];
 					if (System.Math.Min(a, b) > enter) {
 						enter = System.Math.Min(a, b);
 						side = i;
