@@ -71,6 +71,21 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void EachFrameOfMouseTurnsAndTiltsTheViewOnceHoweverManyFixedStepsItHolds() {
+		StartGame();
+		float turn = 0;
+		foreach (int fixedSteps in new[] { 1, 2, 0 }) {
+			Input.axes["Mouse X"] = 1;
+			Input.axes["Mouse Y"] = -0.5f;
+			Application.Step(fixedSteps);
+			Play("100");
+			turn += 14.4f; // 1 * 0.4 * 4 * (0.9 + 0.81 + ...)
+			Assert.Equal(turn, Items.playerRot, 1);
+			Assert.Equal(turn / 2, GameObject.Find("Main Camera").transform.eulerAngles.x, 1);
+		}
+	}
+
+	[Fact]
 	public void EscapeUnlocksTheCursorAndTheGuiButtonLocksIt() {
 		StartGame();
 		Play("1 Escape");

@@ -48,6 +48,8 @@ public class PlayerScript : MonoBehaviour {
 	private GameObject gliderFish;
 	private float realmouseX;
 	private float realmouseY;
+	private float mouseDeltaX;
+	private float mouseDeltaY;
 	private bool gliding = false;
 	private bool jetting = false;
 	private bool allowGlide = false;
@@ -106,6 +108,10 @@ public class PlayerScript : MonoBehaviour {
 		GUILayout.Label ("Press 'Esc' Key to unlock mouse");
 	}
 }
+	void Update () {
+		mouseDeltaX += Input.GetAxis("Mouse X");
+		mouseDeltaY += Input.GetAxis("Mouse Y");
+	}
 	void FixedUpdate () {
 		if(Input.GetButton("Escape")){
 			Screen.lockCursor = false;
@@ -126,8 +132,10 @@ public class PlayerScript : MonoBehaviour {
 			traily.enabled = false;
 			traily.time = 0;
 		}
-		realmouseX += Input.GetAxis("Mouse X")*0.4f;
-		realmouseY += Input.GetAxis("Mouse Y")*0.4f;
+		realmouseX += mouseDeltaX*0.4f;
+		realmouseY += mouseDeltaY*0.4f;
+		mouseDeltaX = 0;
+		mouseDeltaY = 0;
 		realmouseX *= 0.9f;
 		realmouseY *= 0.9f;
 		if(Input.GetButton("Swap")){

@@ -34,14 +34,15 @@ namespace UnityEngine {
 			building = null;
 		}
 
-		// One frame: Start for each script not yet started, FixedUpdate, Update and OnGUI for all, then the destroys and scene loads asked for.
-		public static void Step() {
+		// One frame: Start for each script not yet started, FixedUpdate for all once per fixed step that falls in the frame
+		// (one unless the caller says; frame and physics rates differ), Update and OnGUI for all, then the destroys and scene loads asked for.
+		public static void Step(int fixedSteps = 1) {
 			List<MonoBehaviour> scripts = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 			foreach (MonoBehaviour s in scripts.Where(s => !s.started)) {
 				s.started = true;
 				Call(s, "Start");
 			}
-			scripts.ForEach(s => Call(s, "FixedUpdate"));
+			for (int i = 0; i < fixedSteps; i++) scripts.ForEach(s => Call(s, "FixedUpdate"));
 			scripts.ForEach(s => Call(s, "Update"));
 			GUI.drawn.Clear();
 			scripts.ForEach(s => Call(s, "OnGUI"));
