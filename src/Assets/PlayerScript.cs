@@ -495,15 +495,15 @@ public class PlayerScript : MonoBehaviour {
 		mainCamB.transform.position = Vector3.Lerp(mainCamB.transform.position, mainCam.transform.position, 0.1f);
 		mainCamB.transform.rotation = Quaternion.Slerp(mainCamB.transform.rotation, mainCam.transform.rotation, 0.3f);
 		mainCamB.camera.fieldOfView = mainCam.camera.fieldOfView;
-		Ray yy = new Ray(transform.position, -Vector3.up);
-		RaycastHit tt = new RaycastHit();
-		if (Physics.Raycast(yy, out tt, 100, layerMask)){
-			ShadowPlane.transform.position = tt.point+Vector3.up*0.01f;
-			ShadowPlane.transform.LookAt(ShadowPlane.transform.position+tt.normal);
+		Ray groundRay = new Ray(transform.position, -Vector3.up);
+		RaycastHit groundHit = new RaycastHit();
+		if (Physics.Raycast(groundRay, out groundHit, 100, layerMask)){
+			ShadowPlane.transform.position = groundHit.point+Vector3.up*0.01f;
+			ShadowPlane.transform.LookAt(ShadowPlane.transform.position+groundHit.normal);
 			ShadowPlane.transform.Rotate(90,0,0);
 			
-			if(tt.collider.gameObject.tag == "check"){
-				CheckpointScript cc = tt.collider.gameObject.GetComponent("CheckpointScript") as CheckpointScript;
+			if(groundHit.collider.gameObject.tag == "check"){
+				CheckpointScript cc = groundHit.collider.gameObject.GetComponent("CheckpointScript") as CheckpointScript;
 				masterScript.checkpoint = cc.checkpointNum;
 			}
 		}
