@@ -503,8 +503,8 @@ public class PlayerScript : MonoBehaviour {
 			ShadowPlane.transform.Rotate(90,0,0);
 			
 			if(groundHit.collider.gameObject.tag == "check"){
-				CheckpointScript cc = groundHit.collider.gameObject.GetComponent("CheckpointScript") as CheckpointScript;
-				masterScript.checkpoint = cc.checkpointNum;
+				CheckpointScript checkScript = groundHit.collider.gameObject.GetComponent("CheckpointScript") as CheckpointScript;
+				masterScript.checkpoint = checkScript.checkpointNum;
 			}
 		}
 		Ray ray2 = new Ray(transform.position, -Vector3.up);
