@@ -507,30 +507,30 @@ public class PlayerScript : MonoBehaviour {
 				masterScript.checkpoint = checkScript.checkpointNum;
 			}
 		}
-		Ray ray2 = new Ray(transform.position, -Vector3.up);
-		RaycastHit hit2 = new RaycastHit();
-		int layerMask2 = 1 << 9;
-		if (Physics.Raycast(ray2, out hit2, 1.2f, layerMask2)){
+		Ray hazardRay = new Ray(transform.position, -Vector3.up);
+		RaycastHit hazardHit = new RaycastHit();
+		int hazardMask = 1 << 9;
+		if (Physics.Raycast(hazardRay, out hazardHit, 1.2f, hazardMask)){
 			masterScript.Die();
 			jetting = false;
 			gliding = false;
 			forcesVector = new Vector3();
 		}
-		Ray ray3 = new Ray(transform.position, -Vector3.up);
-		RaycastHit hit3 = new RaycastHit();
-		int layerMask3 = 1 << 10;
-		if (Physics.Raycast(ray3, out hit3, 1.2f, layerMask3)){
+		Ray buttonRay = new Ray(transform.position, -Vector3.up);
+		RaycastHit buttonHit = new RaycastHit();
+		int buttonMask = 1 << 10;
+		if (Physics.Raycast(buttonRay, out buttonHit, 1.2f, buttonMask)){
 			if(ItemHand == "fishC" || ItemBack == "fishC"){
-				hit3.collider.gameObject.transform.localPosition = new Vector3(0,-0.1f,0);
-				ButtonScript bs = hit3.collider.gameObject.transform.parent.gameObject.GetComponent("ButtonScript") as ButtonScript;
+				buttonHit.collider.gameObject.transform.localPosition = new Vector3(0,-0.1f,0);
+				ButtonScript bs = buttonHit.collider.gameObject.transform.parent.gameObject.GetComponent("ButtonScript") as ButtonScript;
 				bs.pressed = true;
 			}
 		}
-		Ray ray4 = new Ray(transform.position, -Vector3.up);
-		RaycastHit hit4 = new RaycastHit();
-		int layerMask4 = 1 << 11;
-		if (Physics.Raycast(ray4, out hit4, 1.2f, layerMask4)){
-			TeleportScript ts = hit4.collider.gameObject.transform.parent.gameObject.GetComponent("TeleportScript") as TeleportScript;
+		Ray teleportRay = new Ray(transform.position, -Vector3.up);
+		RaycastHit teleportHit = new RaycastHit();
+		int teleportMask = 1 << 11;
+		if (Physics.Raycast(teleportRay, out teleportHit, 1.2f, teleportMask)){
+			TeleportScript ts = teleportHit.collider.gameObject.transform.parent.gameObject.GetComponent("TeleportScript") as TeleportScript;
 			if(ts.activated == true){
 				masterScript.Teleport(ts.levelTarget,ts.checkNum);
 				gliding = false;
