@@ -32,8 +32,7 @@ public class MasterScript : MonoBehaviour {
 		}
 	}
 	public void Die(){
-		GameObject rootObjThing = GameObject.Find("LevelRootObj");
-		Destroy(rootObjThing);
+		Destroy(GameObject.Find("LevelRootObj"));
 		Application.LoadLevelAdditive(currentLevelString);
 		loading = true;
 		
@@ -42,8 +41,7 @@ public class MasterScript : MonoBehaviour {
 	}
 	public void Teleport(string targetLev, int targetCheck){
 		if(targetLev != "Level_win"){
-			GameObject rootObjThing = GameObject.Find("LevelRootObj");
-			Destroy(rootObjThing);
+			Destroy(GameObject.Find("LevelRootObj"));
 			currentLevelString = targetLev;
 			checkpoint = targetCheck;
 			Application.LoadLevelAdditive(currentLevelString);

@@ -60,8 +60,7 @@ public class PlayerScript : MonoBehaviour {
 	private GameObject grabbedFish;
 	// Use this for initialization
 	void Start () {
-		GameObject mastah = GameObject.Find("MasterObj");
-		masterScript = mastah.GetComponent("MasterScript") as MasterScript;
+		masterScript = GameObject.Find("MasterObj").GetComponent("MasterScript") as MasterScript;
 		Screen.lockCursor = true;
 		mainCam = GameObject.Find("Main Camera");
 		mainCamB = GameObject.Find("Main Camera Real");

@@ -8,8 +8,7 @@ public class TeleportScript : MonoBehaviour {
 	public string levelTarget = "";
 	// Use this for initialization
 	void Start () {
-		Transform telparts1 = transform.Find("TelParts");
-		telparts = telparts1.GetComponent("ParticleEmitter") as ParticleEmitter;
+		telparts = transform.Find("TelParts").GetComponent("ParticleEmitter") as ParticleEmitter;
 		telparts.emit = false;
 	}
 	
