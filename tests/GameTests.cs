@@ -1,4 +1,4 @@
-// Each job of the game, played from the example's scenes with held input and clicked GUI texts.
+// What the game does, played from the example's scenes with held input and clicked GUI texts.
 using System.Linq;
 using UnityEngine;
 using Xunit;
